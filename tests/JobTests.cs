@@ -81,7 +81,7 @@ public class JobTests : IDisposable
     [Fact]
     public void PauseTogglesTheGameState()
     {
-        Action<GameState> changed = newState => Console.WriteLine("changed");
+        Action<GameState> changed = newState => Console.WriteLine("changed " + newState);
         Action paused = () => Console.WriteLine("OnGamePaused");
         Action resumed = () => Console.WriteLine("OnGameResumed");
         GameStateManager.OnGameStateChanged += changed;
@@ -102,7 +102,7 @@ public class JobTests : IDisposable
         GameStateManager.OnGameStateChanged -= changed;
         GameStateManager.OnGamePaused -= paused;
         GameStateManager.OnGameResumed -= resumed;
-        string cycle = "OnGamePaused changed Paused OnGameResumed changed Playing ";
+        string cycle = "OnGamePaused changed Paused Paused OnGameResumed changed Playing Playing ";
         Assert.Equal(cycle + cycle, logged);
     }
 
