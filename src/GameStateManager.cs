@@ -73,6 +73,7 @@ public class GameStateManager : MonoBehaviour
         }
         else
         {
+            Time.timeScale = 0f;
             // Only the Player map is turned off, so Interact stops while the UI map keeps Pause
             // working.
             GameInput.Instance.DisablePlayerInput();

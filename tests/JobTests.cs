@@ -88,10 +88,9 @@ public class JobTests : IDisposable
         GameStateManager.OnGamePaused += paused;
         GameStateManager.OnGameResumed += resumed;
         GameStateManager state = GameStateManager.Instance;
-        Time.timeScale = 0f;
 
         Press("Pause");
-        Assert.False(state.IsGameplayActive());
+        Assert.False(state.IsGameplayActive() || Time.timeScale == 1f);
         state.SetState(GameState.Paused);
         Press("Pause");
         Assert.True(state.IsGameplayActive() && Time.timeScale == 1f);
