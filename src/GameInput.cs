@@ -86,7 +86,6 @@ public class GameInput : MonoBehaviour
 
     private void OnInventoryPerformed(InputAction.CallbackContext context)
     {
-        _ = context.phase;
     }
 
     private void OnInteractPerformed(InputAction.CallbackContext context)
